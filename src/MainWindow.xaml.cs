@@ -74,12 +74,12 @@ namespace TreeViewPerformance
 
                     // Only the middle level is visited here, so children never get children of
                     // their own and the tree stays three levels deep.
-                    foreach (var x in item.Items)
+                    foreach (var child in item.Items)
                     {
                         if (random.Next(1, 10) == 1)
-                            if (x.Value.Items.TryAdd(x.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd ?? "" }))
+                            if (child.Value.Items.TryAdd(child.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd ?? "" }))
                             {
-                                x.Value.RefreshNode();
+                                child.Value.RefreshNode();
                                 this.treeSearch.count++;
                             }
                     }
@@ -96,16 +96,16 @@ namespace TreeViewPerformance
 
         private void Button_Click2(object sender, RoutedEventArgs e)
         {
-            this.treeSearch.TreeItems.ToList().ForEach(y =>
+            this.treeSearch.TreeItems.ToList().ForEach(item =>
             {
 
-                y.IsExpanded = true;
-                y.Items.ToList().ForEach(i =>
+                item.IsExpanded = true;
+                item.Items.ToList().ForEach(child =>
                 {
-                    i.Value.IsExpanded = true;
+                    child.Value.IsExpanded = true;
                     // Refreshes the parent once per child; each call rebuilds the parent's
                     // TreeItems collection.
-                    y.RefreshNode();
+                    item.RefreshNode();
                 });
             });
         }
