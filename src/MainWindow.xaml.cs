@@ -66,7 +66,7 @@ namespace TreeViewPerformance
                     // Next(1, 10) returns 1 to 9, so each branch gains a child with odds of one in
                     // nine.
                     if (random.Next(1, 10) == 1)
-                        if (item.Items.TryAdd(item.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd ?? "" }))
+                        if (item.Items.TryAdd(item.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd }))
                         {
                             this.treeSearch.count++;
                             item.RefreshNode();
@@ -77,7 +77,7 @@ namespace TreeViewPerformance
                     foreach (var child in item.Items)
                     {
                         if (random.Next(1, 10) == 1)
-                            if (child.Value.Items.TryAdd(child.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd ?? "" }))
+                            if (child.Value.Items.TryAdd(child.Key + "|" + toAdd, new TreeViewMenuItem { Key = toAdd }))
                             {
                                 child.Value.RefreshNode();
                                 this.treeSearch.count++;
