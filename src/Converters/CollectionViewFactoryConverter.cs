@@ -17,8 +17,7 @@ namespace TreeViewPerformance.Converters
             ListCollectionView defaultView = new ListCollectionView(list);
             // The parameter names the property to sort by, such as "Key", and must be set in the
             // binding.
-            SortDescription sd = new SortDescription(parameter.ToString(), ListSortDirection.Ascending);
-            defaultView.SortDescriptions.Add(sd);
+            defaultView.SortDescriptions.Add(new SortDescription(parameter.ToString(), ListSortDirection.Ascending));
 
             return defaultView;
         }
